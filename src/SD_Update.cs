@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
@@ -15,6 +16,7 @@ namespace GarveTia
     public class SD_Update : Form
     {
         CultureInfo ci = CultureInfo.CurrentCulture;
+        string updateUrl = ConfigurationManager.AppSettings["UpdateUrl"];
         /// <summary>
         /// Starts true so the constructor, which runs before Load, always uses the German
         /// placeholder; Load then sets it from the current culture.
@@ -109,43 +111,43 @@ namespace GarveTia
                             case 1:
                                 if (rb_color_blue.Checked)
                                 {
-                                    client.DownloadFileAsync(new Uri("https://updates.example/pc_update_files/v2/SD_MQB_Blue.zip"), Application.StartupPath + @"\data.vekp");
+                                    client.DownloadFileAsync(new Uri(updateUrl + "SD_MQB_Blue.zip"), Application.StartupPath + @"\data.vekp");
                                 }
                                 else
                                 {
-                                    client.DownloadFileAsync(new Uri("https://updates.example/pc_update_files/v2/SD_MQB_Red.zip"), Application.StartupPath + @"\data.vekp");
+                                    client.DownloadFileAsync(new Uri(updateUrl + "SD_MQB_Red.zip"), Application.StartupPath + @"\data.vekp");
                                 }
                                 break;
                             case 2:
-                                client.DownloadFileAsync(new Uri("https://updates.example/pc_update_files/v2/SD_LEON.zip"), Application.StartupPath + @"\data.vekp");
+                                client.DownloadFileAsync(new Uri(updateUrl + "SD_LEON.zip"), Application.StartupPath + @"\data.vekp");
                                 break;
                             case 3:
-                                client.DownloadFileAsync(new Uri("https://updates.example/pc_update_files/v2/SD_BMW_F.zip"), Application.StartupPath + @"\data.vekp");
+                                client.DownloadFileAsync(new Uri(updateUrl + "SD_BMW_F.zip"), Application.StartupPath + @"\data.vekp");
                                 break;
                             case 4:
-                                client.DownloadFileAsync(new Uri("https://updates.example/pc_update_files/v2/SD.zip"), Application.StartupPath + @"\data.vekp");
+                                client.DownloadFileAsync(new Uri(updateUrl + "SD.zip"), Application.StartupPath + @"\data.vekp");
                                 break;
                             case 5:
-                                client.DownloadFileAsync(new Uri("https://updates.example/pc_update_files/v2/SD.zip"), Application.StartupPath + @"\data.vekp");
+                                client.DownloadFileAsync(new Uri(updateUrl + "SD.zip"), Application.StartupPath + @"\data.vekp");
                                 break;
                             case 6:
                                 if (rb_color_blue.Checked)
                                 {
-                                    client.DownloadFileAsync(new Uri("https://updates.example/pc_update_files/v2/SD_MQB_DAZA_Blue.zip"), Application.StartupPath + @"\data.vekp");
+                                    client.DownloadFileAsync(new Uri(updateUrl + "SD_MQB_DAZA_Blue.zip"), Application.StartupPath + @"\data.vekp");
                                 }
                                 else
                                 {
-                                    client.DownloadFileAsync(new Uri("https://updates.example/pc_update_files/v2/SD_MQB_DAZA_Red.zip"), Application.StartupPath + @"\data.vekp");
+                                    client.DownloadFileAsync(new Uri(updateUrl + "SD_MQB_DAZA_Red.zip"), Application.StartupPath + @"\data.vekp");
                                 }
                                 break;
                             case 7:
                                 if (rb_color_blue.Checked)
                                 {
-                                    client.DownloadFileAsync(new Uri("https://updates.example/pc_update_files/v2/SD_MQB_DIESEL_Blue.zip"), Application.StartupPath + @"\data.vekp");
+                                    client.DownloadFileAsync(new Uri(updateUrl + "SD_MQB_DIESEL_Blue.zip"), Application.StartupPath + @"\data.vekp");
                                 }
                                 else
                                 {
-                                    client.DownloadFileAsync(new Uri("https://updates.example/pc_update_files/v2/SD_MQB_DIESEL_Red.zip"), Application.StartupPath + @"\data.vekp");
+                                    client.DownloadFileAsync(new Uri(updateUrl + "SD_MQB_DIESEL_Red.zip"), Application.StartupPath + @"\data.vekp");
                                 }
                                 break;
                             default:
@@ -304,7 +306,7 @@ namespace GarveTia
         private bool checkOnlineVersion()
         {
             WebClient clientVersion = new WebClient();
-            string wc = clientVersion.DownloadString("https://updates.example/pc_update_files/v2/version.txt");
+            string wc = clientVersion.DownloadString(updateUrl + "version.txt");
             // version.txt must have at least three lines; the fixed Substring offsets drop a
             // prefix of 4, 3 and 3 characters. Fewer lines or shorter lines throw.
             string[] lines = wc.Split('\n');
@@ -328,11 +330,11 @@ namespace GarveTia
                 string notes = "";
                 if (isGerman)
                 {
-                    notes = rn.DownloadString("https://updates.example/pc_update_files/v2/releasenotes_de.txt");
+                    notes = rn.DownloadString(updateUrl + "releasenotes_de.txt");
                 }
                 else
                 {
-                    notes = rn.DownloadString("https://updates.example/pc_update_files/v2/releasenotes_en.txt");
+                    notes = rn.DownloadString(updateUrl + "releasenotes_en.txt");
                 }
                 return notes;
             }
@@ -368,7 +370,7 @@ namespace GarveTia
                 string data = "aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa";
                 byte[] buffer = Encoding.ASCII.GetBytes(data);
                 int timeout = 120;
-                PingReply reply = pingSender.Send("updates.example", timeout, buffer, options);
+                PingReply reply = pingSender.Send(new Uri(updateUrl).Host, timeout, buffer, options);
                 if (reply.Status == IPStatus.Success)
                 {
                     return true;
