@@ -280,6 +280,9 @@ namespace GarveTia
         private void SD_Update_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing this form ends the whole application, not just the window.
+            // Unhooked first: Application.Exit closes this form again, and Mono would call this
+            // handler without end.
+            this.FormClosing -= new FormClosingEventHandler(this.SD_Update_FormClosing);
             Application.Exit();
         }
 
