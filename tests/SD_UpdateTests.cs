@@ -82,12 +82,14 @@ public class SD_UpdateTests
             {
                 stubs = Path.GetDirectoryName(stubs);
             }
-            process = Process.Start(new ProcessStartInfo("bash", $"\"{stubs}/stubs/update-server.sh\" {port} \"{Root}/updates\"") { UseShellExecute = false, RedirectStandardError = true });
+            process = Process.Start(new ProcessStartInfo("bash", $"\"{stubs}/stubs/update-server.sh\" {port} \"{Root}/updates\"") { UseShellExecute = false });
             for (int i = 0; ; i++)
             {
                 try { new TcpClient("127.0.0.1", port).Close(); break; }
                 catch (SocketException) when (i < 100) { Thread.Sleep(100); }
             }
+            // Every job that reaches the server loads the form first, and Load reads version.txt.
+            Write("version.txt", "DSP=3.1.4\nFW=2.0.7\nBL=1.0.2\n");
         }
 
         public void Write(string name, string text) => File.WriteAllText(Path.Combine(Files, name), text);
@@ -197,7 +199,6 @@ public class SD_UpdateTests
         using (var server = new Server())
         using (var form = NewForm(updateUrl: server.Url))
         {
-            server.Write("version.txt", "DSP=3.1.4\nFW=2.0.7\nBL=1.0.2\n");
             Call(form, "SD_Update_Load");
             Assert.Equal("Display Version: 3.1.4", Get<Label>(form, "label1").Text);
             Assert.Equal("Firmware Version: 2.0.7", Get<Label>(form, "label2").Text);
@@ -223,7 +224,6 @@ public class SD_UpdateTests
         using (var server = new Server())
         using (var form = NewForm(updateUrl: server.Url))
         {
-            server.Write("version.txt", "DSP=3.1.4\nFW=2.0.7\nBL=1.0.2\n");
             server.Write("releasenotes_en.txt", "Blue display");
             server.Package("SD_MQB_DIESEL_Blue.zip", "diesel blue");
             server.Package("SD_MQB_DIESEL_Red.zip", "diesel red");
@@ -252,7 +252,6 @@ public class SD_UpdateTests
         using (var server = new Server())
         using (var form = NewForm(updateUrl: server.Url))
         {
-            server.Write("version.txt", "DSP=3.1.4\nFW=2.0.7\nBL=1.0.2\n");
             var card = server.Card();
             Call(form, "SD_Update_Load");
             Get<RadioButton>(form, "rb_BMW_F").Checked = true;
@@ -269,7 +268,6 @@ public class SD_UpdateTests
     {
         using (var server = new Server())
         {
-            server.Write("version.txt", "DSP=3.1.4\nFW=2.0.7\nBL=1.0.2\n");
             server.Write("releasenotes_de.txt", "Neue Fahrzeuge für Österreich");
             server.Write("releasenotes_en.txt", "New vehicles");
             foreach (var (culture, notes) in new[] { ("de-AT", "Neue Fahrzeuge für Österreich"), ("en-GB", "New vehicles") })
