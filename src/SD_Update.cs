@@ -40,11 +40,10 @@ namespace GarveTia
                         comboBox1.Items.Add(drive.Name);
                         comboBox1.SelectedIndex = 0;
                     }
-                    else
+                    else if (comboBox1.Items.Count == 0)
                     {
-                        // A ready drive that does not qualify overwrites the combo text with the
-                        // placeholder, even after a qualifying drive was added earlier in the
-                        // loop.
+                        // A ready drive that does not qualify sets the placeholder only while no
+                        // qualifying drive has been added, so it never replaces a listed card.
                         if (isGerman)
                         {
                             comboBox1.Text = "Kein Laufwerk";
@@ -61,11 +60,11 @@ namespace GarveTia
         //LOAD FILES FROM THE INTERNET AND COPY FILES TO SD CARD
         private void button1_Click(object sender, EventArgs e)
         {
-            // checkVehicleSelection returns 0 when no vehicle radio button is checked; 1 is the
-            // petrol MQB entry, which needs a colour before anything else happens.
+            // checkVehicleSelection returns 0 when no vehicle radio button is checked; 1 (petrol
+            // MQB), 6 (Audi swap) and 7 (diesel MQB) need a colour before anything else happens.
             if (checkVehicleSelection() != 0)
             {
-                if (checkVehicleSelection() == 1)
+                if (checkVehicleSelection() == 1 || checkVehicleSelection() == 6 || checkVehicleSelection() == 7)
                 {
                     if (!rb_color_red.Checked && !rb_color_blue.Checked)
                     {
@@ -103,9 +102,7 @@ namespace GarveTia
 
                         int chosenVehicle = checkVehicleSelection();
                         // Every case writes to the same data.vekp path, so a new download
-                        // overwrites the previous package. Cases 6 and 7 pick a colour file but,
-                        // unlike case 1, are not checked for a colour above, so with neither
-                        // chosen they fall to the red package.
+                        // overwrites the previous package.
                         switch (chosenVehicle)
                         {
                             case 1:
@@ -229,16 +226,6 @@ namespace GarveTia
                 }
                 return;
             }
-            // The success text is set before the card is touched, so it also stays visible when
-            // deletion or extraction throws below.
-            if (isGerman)
-            {
-                label3.Text = "Dateien erfolgreich heruntergeladen und kopiert!";
-            }
-            else
-            {
-                label3.Text = "Files successfully downloaded and copied!";
-            }
             //DELETE OLD FILES
             try
             {
@@ -259,6 +246,16 @@ namespace GarveTia
                 // the card still make it fail.
                 ZipFile.ExtractToDirectory(Application.StartupPath + @"\data.vekp", comboBox1.Text);
 
+                // The success text is set once the package is on the card, so a deletion or
+                // extraction that throws above leaves it unset.
+                if (isGerman)
+                {
+                    label3.Text = "Dateien erfolgreich heruntergeladen und kopiert!";
+                }
+                else
+                {
+                    label3.Text = "Files successfully downloaded and copied!";
+                }
                 if (isGerman)
                 {
                     MessageBox.Show("Die SD Karte kann nun entfernt werden. Bitte folge nun der Anleitung auf Seite 36.\n\nBitte beachte: Wärend des VCU Updates bleibt das Display aus und/oder startet mehrfach neu. Das Update dauert ca 30 Minuten. Danach startet das Display wie gewohnt.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -298,8 +295,8 @@ namespace GarveTia
             {
                 isGerman = false;
             }
-            // checkOnlineVersion has no try/catch, so an HTTP failure after a successful ping
-            // throws out of Load.
+            // checkOnlineVersion returns false when version.txt can't be read or is too short, so
+            // Load carries on.
             if (checkOnlineStatus())
             {
                 checkOnlineVersion();
@@ -308,15 +305,22 @@ namespace GarveTia
 
         private bool checkOnlineVersion()
         {
-            WebClient clientVersion = new WebClient();
-            string wc = clientVersion.DownloadString(updateUrl + "version.txt");
-            // version.txt must have at least three lines; the fixed Substring offsets drop a
-            // prefix of 4, 3 and 3 characters. Fewer lines or shorter lines throw.
-            string[] lines = wc.Split('\n');
-            label1.Text = "Display Version: " + lines[0].Substring(4);
-            label2.Text = "Firmware Version: " + lines[1].Substring(3);
-            label6.Text = "Bootloader Version: " + lines[2].Substring(3);
-            return true;
+            try
+            {
+                WebClient clientVersion = new WebClient();
+                string wc = clientVersion.DownloadString(updateUrl + "version.txt");
+                // version.txt must have at least three lines; the fixed Substring offsets drop a
+                // prefix of 4, 3 and 3 characters. Fewer lines or shorter lines return false.
+                string[] lines = wc.Split('\n');
+                label1.Text = "Display Version: " + lines[0].Substring(4);
+                label2.Text = "Firmware Version: " + lines[1].Substring(3);
+                label6.Text = "Bootloader Version: " + lines[2].Substring(3);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>
@@ -481,8 +485,11 @@ namespace GarveTia
                 }
                 while (!line.Contains("Disk ID"));
                 diskNr++;
-                if (diskNr > 10)
+                if (diskNr > 10 && !sd_card_found)
                 {
+                    // EXIT ends diskpart, as after a format below.
+                    p.StandardInput.WriteLine("EXIT");
+                    p.WaitForExit();
                     return false;
                 }
             }
@@ -517,7 +524,7 @@ namespace GarveTia
                         comboBox1.Items.Add(drive.Name);
                         comboBox1.SelectedIndex = 0;
                     }
-                    else
+                    else if (comboBox1.Items.Count == 0)
                     {
                         if (isGerman)
                         {

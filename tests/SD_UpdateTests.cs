@@ -203,6 +203,14 @@ public class SD_UpdateTests
             Assert.Equal("Display Version: 3.1.4", Get<Label>(form, "label1").Text);
             Assert.Equal("Firmware Version: 2.0.7", Get<Label>(form, "label2").Text);
             Assert.Equal("Bootloader Version: 1.0.2", Get<Label>(form, "label6").Text);
+            // A server that answers but has no version.txt leaves the labels and lets Load finish.
+            File.Delete(Path.Combine(server.Files, "version.txt"));
+            using (var next = NewForm(updateUrl: server.Url))
+            {
+                var before = Get<Label>(next, "label1").Text;
+                Call(next, "SD_Update_Load");
+                Assert.Equal(before, Get<Label>(next, "label1").Text);
+            }
         }
     }
 
