@@ -605,7 +605,7 @@ namespace GarveTia
             }
         }
 
-        private void rb_PORSCHE_991_CheckedChanged(object sender, EventArgs e)
+        private void rb_AUDI_SWAP_CheckedChanged(object sender, EventArgs e)
         {
             if (rb_AUDI_SWAP.Checked)
             {
@@ -778,7 +778,7 @@ namespace GarveTia
             this.rb_AUDI_SWAP.Name = "rb_AUDI_SWAP";
             this.rb_AUDI_SWAP.TabStop = true;
             this.rb_AUDI_SWAP.UseVisualStyleBackColor = true;
-            this.rb_AUDI_SWAP.CheckedChanged += new EventHandler(this.rb_PORSCHE_991_CheckedChanged);
+            this.rb_AUDI_SWAP.CheckedChanged += new EventHandler(this.rb_AUDI_SWAP_CheckedChanged);
             // 
             // rb_HYUNDAI_i30
             // 
