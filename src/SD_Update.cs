@@ -308,10 +308,10 @@ namespace GarveTia
             try
             {
                 WebClient clientVersion = new WebClient();
-                string wc = clientVersion.DownloadString(updateUrl + "version.txt");
+                string versionText = clientVersion.DownloadString(updateUrl + "version.txt");
                 // version.txt must have at least three lines; the fixed Substring offsets drop a
                 // prefix of 4, 3 and 3 characters. Fewer lines or shorter lines return false.
-                string[] lines = wc.Split('\n');
+                string[] lines = versionText.Split('\n');
                 label1.Text = "Display Version: " + lines[0].Substring(4);
                 label2.Text = "Firmware Version: " + lines[1].Substring(3);
                 label6.Text = "Bootloader Version: " + lines[2].Substring(3);
