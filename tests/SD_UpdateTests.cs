@@ -88,7 +88,7 @@ public class SD_UpdateTests
                 try { new TcpClient("127.0.0.1", port).Close(); break; }
                 catch (SocketException) when (i < 100) { Thread.Sleep(100); }
             }
-            // Every job that reaches the server loads the form first, and Load reads version.txt.
+            // Every test that reaches the server loads the form first, and Load reads version.txt.
             Write("version.txt", "DSP=3.1.4\nFW=2.0.7\nBL=1.0.2\n");
         }
 
